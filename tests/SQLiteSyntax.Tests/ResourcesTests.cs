@@ -1,4 +1,5 @@
 using System.Collections;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
@@ -38,8 +39,8 @@ namespace SQLiteSyntax.Tests
 
         private static string ReadText(object stream)
         {
-            var buffer = new System.IO.MemoryStream();
-            ((System.IO.Stream)stream).CopyTo(buffer);
+            var buffer = new MemoryStream();
+            ((Stream)stream).CopyTo(buffer);
             return Encoding.UTF8.GetString(buffer.ToArray());
         }
     }
