@@ -22,7 +22,7 @@ namespace SQLiteSyntax
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            FileVersionInfo ver = FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetEntryAssembly().Location);
+            FileVersionInfo ver = FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location);
 
             txtVersion.Text = "ver." + ver.FileVersion;
 
