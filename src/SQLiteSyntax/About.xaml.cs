@@ -26,15 +26,10 @@ namespace SQLiteSyntax
 
             txtVersion.Text = "ver." + ver.FileVersion;
 
-            string info;
-            {
-                info = "2014/01/26" + "\r\n"
-                     + "hyamada" + "\r\n"
-                     + "hyamada@mail.example" + "\r\n"
-                     + "http://www.mail.example/~hyamada/index.html";
-            }
-
-            txtInfo.Text = info;
+            txtInfo.Text = "2014/01/26" + "\r\n"
+                         + "hyamada" + "\r\n"
+                         + "hyamada@mail.example" + "\r\n"
+                         + "http://www.mail.example/~hyamada/index.html";
         }
     }
 }
